@@ -1,0 +1,9 @@
+using Invector;
+using UnityEngine;
+
+public enum TPCameraMode
+{
+    FreeDirectional,
+    FixedAngle,
+    FixedPoint           
+}
