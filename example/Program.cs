@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 static void Frames(float seconds)
 {
@@ -43,7 +44,7 @@ Frames(1);
 var cars = city.vehicles;
 var walker = city.player.GetComponent<Collider>();
 var wheel = cars.wheel1.GetComponent<Renderer>().materials.Select(m => m.name);
-Console.WriteLine($"City: the {CarChange.currentCar.name} stands, wheels {string.Join(" and ", wheel)}; cash {city.cash.GetComponent<UnityEngine.UI.Text>().text}");
+Console.WriteLine($"City: the {CarChange.currentCar.name} stands, wheels {string.Join(" and ", wheel)}; cash {city.cash.GetComponent<Text>().text}");
 city.menu.startObjectiveOk();
 city.carTrigger.gameObject.SendMessage("OnTriggerEnter", walker);
 Console.WriteLine($"At the car: Get In shown {city.carTrigger.getInButton.activeSelf}");
@@ -56,7 +57,7 @@ Console.WriteLine($"Get out: walking {cars.thirdPerson.activeSelf} at {cars.thir
 city.player.gameObject.SendMessage("OnTriggerEnter", city.levels.startPoints[0].transform.GetChild(0).GetComponent<Collider>());
 Console.WriteLine($"Job marker 2: \"{city.player.objectiveText.text}\" for ${city.player.cashToAddText.text}");
 city.player.startMission();
-var timer = city.player.timeObject.GetComponent<UnityEngine.UI.Text>();
+var timer = city.player.timeObject.GetComponent<Text>();
 Console.WriteLine($"Confirm: timer {timer.text}");
 for (int second = 1; second <= 3; second++)
 {
@@ -72,4 +73,4 @@ city.panels.offmiddlePanel();
 cars.outOfCar();
 city.levels.missionPoint[1].SendMessage("OnTriggerEnter", walker);
 var end = city.levels.missionPoint[1].GetComponent<EndPoint>();
-Console.WriteLine($"End point: \"{end.winText.text.Replace("\n", " / ")}\"; cash {city.cash.GetComponent<UnityEngine.UI.Text>().text}");
+Console.WriteLine($"End point: \"{end.winText.text.Replace("\n", " / ")}\"; cash {city.cash.GetComponent<Text>().text}");
