@@ -84,24 +84,25 @@ public class CityTests
         Game.Touch(city.redBikeTrigger, cars.thirdPerson, "OnTriggerExit");
         Assert.False(city.redBikeTrigger.getInButton.activeSelf);
 
-        cars.getOnBike();
-        Assert.False(cars.ArrowBlue.activeSelf || cars.thirdPerson.activeSelf);
-        Assert.True(cars.bikeInput.activeSelf && cars.blueBikeCamera.activeSelf && cars.blueBikeCameraController.activeSelf && cars.blueBikePlayer.activeSelf);
-        Assert.Equal(2, CarChange.lastVehicle);
-        cars.outOfBike();
-        Assert.False(cars.bikeInput.activeSelf || cars.blueBikeCamera.activeSelf || cars.blueBikeCameraController.activeSelf || cars.blueBikePlayer.activeSelf);
-        Assert.True(cars.ArrowBlue.activeSelf && cars.thirdPerson.activeSelf);
-        Assert.Equal(spawn.bikePoint1.transform.position, cars.thirdPerson.transform.position);
-
-        CarChange.lastVehicle = 1;
-        cars.getOnBikeRed();
-        Assert.False(cars.ArrowRed.activeSelf || cars.thirdPerson.activeSelf);
-        Assert.True(cars.redBikeInput.activeSelf && cars.redBikeCamera.activeSelf && cars.redBikeCameraController.activeSelf && cars.redBikePlayer.activeSelf);
-        Assert.Equal(2, CarChange.lastVehicle);
-        cars.outOfBikeRed();
-        Assert.False(cars.redBikeInput.activeSelf || cars.redBikeCamera.activeSelf || cars.redBikeCameraController.activeSelf || cars.redBikePlayer.activeSelf);
-        Assert.True(cars.ArrowRed.activeSelf && cars.thirdPersonCamera.activeSelf);
-        Assert.Equal(spawn.redBikePoint1.transform.position, cars.thirdPerson.transform.position);
+        var bikes = new (System.Action getOn, System.Action getOff, GameObject arrow, GameObject[] riding, GameObject spawnPoint)[]
+        {
+            (cars.getOnBike, cars.outOfBike, cars.ArrowBlue,
+                new[] { cars.bikeInput, cars.blueBikeCamera, cars.blueBikeCameraController, cars.blueBikePlayer }, spawn.bikePoint1),
+            (cars.getOnBikeRed, cars.outOfBikeRed, cars.ArrowRed,
+                new[] { cars.redBikeInput, cars.redBikeCamera, cars.redBikeCameraController, cars.redBikePlayer }, spawn.redBikePoint1),
+        };
+        foreach (var (getOn, getOff, arrow, riding, spawnPoint) in bikes)
+        {
+            CarChange.lastVehicle = 1;
+            getOn();
+            Assert.False(arrow.activeSelf || cars.thirdPerson.activeSelf);
+            Assert.Equal(riding, Game.Active(riding));
+            Assert.Equal(2, CarChange.lastVehicle);
+            getOff();
+            Assert.Empty(Game.Active(riding));
+            Assert.True(arrow.activeSelf && cars.thirdPerson.activeSelf && cars.thirdPersonCamera.activeSelf);
+            Assert.Equal(spawnPoint.transform.position, cars.thirdPerson.transform.position);
+        }
     }
 
     [Fact]
