@@ -9,6 +9,6 @@ public class RotateCars : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		this.gameObject.transform.Rotate(new Vector3(0,this.gameObject.transform.rotation.y+90 * Time.deltaTime,0));
+		this.gameObject.transform.Rotate(new Vector3(0,90 * Time.deltaTime,0));
 	}
 }

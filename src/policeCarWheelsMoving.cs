@@ -14,8 +14,6 @@ public class policeCarWheelsMoving : MonoBehaviour
 
     void RotateWheel()
     {
-        // rotation.x is a quaternion component, not an angle, so it adds a small varying amount to
-        // each frame's turn.
-        transform.Rotate(transform.rotation.x + rotationSpeed * Time.deltaTime, 0,0);
+        transform.Rotate(rotationSpeed * Time.deltaTime, 0,0);
     }
 }
