@@ -1,7 +1,7 @@
 using Invector;
 using UnityEngine;
 
-namespace BRIDAVEX
+namespace EVP
 {
 	[System.Serializable]
 	public class CameraOrbitSettings
