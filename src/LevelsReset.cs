@@ -32,37 +32,37 @@ public class LevelsReset : MonoBehaviour
     /// </summary>
     public void offAllStartPoints()
     {   
-        for(int i1=0; i1<startPoints.Length;i1++)
+        for(int i=0; i<startPoints.Length;i++)
         {
-            startPoints[i1].transform.GetChild(0).gameObject.SetActive(false);
-            startPoints[i1].transform.GetChild(1).gameObject.SetActive(false);
+            startPoints[i].transform.GetChild(0).gameObject.SetActive(false);
+            startPoints[i].transform.GetChild(1).gameObject.SetActive(false);
         }
     }
 
     public void onStartPoints()
     {
-        for(int i1=0; i1<startPoints.Length ;i1++)
+        for(int i=0; i<startPoints.Length ;i++)
         {
-            startPoints[i1].SetActive(true);
+            startPoints[i].SetActive(true);
         }
-        for(int i1=0; i1<startPoints.Length;i1++)
+        for(int i=0; i<startPoints.Length;i++)
         {
-            startPoints[i1].transform.GetChild(0).gameObject.SetActive(false);
-            startPoints[i1].transform.GetChild(1).gameObject.SetActive(false);
+            startPoints[i].transform.GetChild(0).gameObject.SetActive(false);
+            startPoints[i].transform.GetChild(1).gameObject.SetActive(false);
             // Range(0,2) with ints returns 0 or 1, so each start marker shows one of its first two
             // children at random.
             int randomPoint = UnityEngine.Random.Range(0,2);
             
-                startPoints[i1].transform.GetChild(randomPoint).gameObject.SetActive(true);
+                startPoints[i].transform.GetChild(randomPoint).gameObject.SetActive(true);
         } 
         
     }
 
     public void offAllMissionsPoints()
     {
-        for( int i1=0; i1<missionPoint.Length;i1++)
+        for( int i=0; i<missionPoint.Length;i++)
         {
-            missionPoint[i1].SetActive(false);
+            missionPoint[i].SetActive(false);
         }
     }
 
