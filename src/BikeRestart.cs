@@ -18,9 +18,9 @@ public class BikeRestart : MonoBehaviour
     /// <summary>
     /// Any collision except with an object tagged traffic shows the restart panel.
     /// </summary>
-    void OnCollisionEnter(Collision targrt)
+    void OnCollisionEnter(Collision target)
     {
-        if(targrt.gameObject.tag != "traffic")
+        if(target.gameObject.tag != "traffic")
         {
             restartPanel.SetActive(true);
         }
