@@ -28,14 +28,9 @@ public class TimeCounter : MonoBehaviour
         timeText = transform.GetComponent<Text>();
         SetLevelTime(PlayerPrefs.GetInt("LevelId"));
 
-        string count=null;
-        string[] values =null;
-        char[] delimeter = {':'};
-
         // Splits the freshly set "m:ss" text into the working minute and second strings; it needs
         // the colon SetLevelTime writes.
-        count = timeText.text;
-        values = count.Split(delimeter);
+        string[] values = timeText.text.Split(':');
         minutesString = values[0];
         secondsString = values[1];
 
