@@ -39,7 +39,7 @@ public class EndPoint : MonoBehaviour
    /// </summary>
    void OnTriggerEnter(Collider target)
     {
-        if (PlayerPrefs.GetInt("LevelId") == 2 && target.tag == ("Player"))
+        if (PlayerPrefs.GetInt("LevelId") == 2 && target.tag == "Player")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");  
@@ -69,7 +69,7 @@ public class EndPoint : MonoBehaviour
 
         if (PlayerPrefs.GetInt("LevelId") == 3)
         {
-            if (target.tag == ("playerBike") ||(target.tag == ("playerCar")))
+            if (target.tag == "playerBike" || target.tag == "playerCar")
             {
                 GameObject audioMan;
                 audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -90,7 +90,7 @@ public class EndPoint : MonoBehaviour
 
         }
 
-        if (PlayerPrefs.GetInt("LevelId") == 4 && target.tag == ("Player"))
+        if (PlayerPrefs.GetInt("LevelId") == 4 && target.tag == "Player")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -109,7 +109,7 @@ public class EndPoint : MonoBehaviour
             callrateUs();
         }
 
-        if (PlayerPrefs.GetInt("LevelId") == 5 &&  target.tag == ("playerBike"))
+        if (PlayerPrefs.GetInt("LevelId") == 5 &&  target.tag == "playerBike")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -128,7 +128,7 @@ public class EndPoint : MonoBehaviour
             callrateUs();
         }
 
-         if (PlayerPrefs.GetInt("LevelId") == 6 && target.tag == ("Player"))
+         if (PlayerPrefs.GetInt("LevelId") == 6 && target.tag == "Player")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -147,7 +147,7 @@ public class EndPoint : MonoBehaviour
             callrateUs();
         }
 
-         if (PlayerPrefs.GetInt("LevelId") == 7 && target.tag == ("playerCar"))
+         if (PlayerPrefs.GetInt("LevelId") == 7 && target.tag == "playerCar")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -166,7 +166,7 @@ public class EndPoint : MonoBehaviour
             callrateUs();
         }
 
-        if (PlayerPrefs.GetInt("LevelId") == 8 && target.tag == ("playerCar"))
+        if (PlayerPrefs.GetInt("LevelId") == 8 && target.tag == "playerCar")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -187,7 +187,7 @@ public class EndPoint : MonoBehaviour
 
         if (PlayerPrefs.GetInt("LevelId") == 9)
         {
-            if (target.tag == ("playerBike") ||(target.tag == ("playerCar")))
+            if (target.tag == "playerBike" || target.tag == "playerCar")
             {
                 GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
@@ -208,7 +208,7 @@ public class EndPoint : MonoBehaviour
 
         }
 
-        if (PlayerPrefs.GetInt("LevelId") == 10 && target.tag == ("playerBike"))
+        if (PlayerPrefs.GetInt("LevelId") == 10 && target.tag == "playerBike")
         {
             GameObject audioMan;
             audioMan = GameObject.FindGameObjectWithTag("AudioManager");
