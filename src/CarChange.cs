@@ -288,7 +288,7 @@ public class CarChange : MonoBehaviour
 
         blueBikePersonSpawnPoint = this.gameObject.GetComponent<playerSpawnPoints>().spawnPointForBike();
 
-        thirdPerson.transform.position = blueBikePersonSpawnPoint.transform.position; ;
+        thirdPerson.transform.position = blueBikePersonSpawnPoint.transform.position;
     }
 
     public void getOnBikeRed()
@@ -319,7 +319,7 @@ public class CarChange : MonoBehaviour
         // The red bike has its own spawn point, separate from the blue bike's.
         redBikePersonSpawnPoint = this.gameObject.GetComponent<playerSpawnPoints>().spawnPointForBikeRed();
 
-        thirdPerson.transform.position = redBikePersonSpawnPoint.transform.position; ;
+        thirdPerson.transform.position = redBikePersonSpawnPoint.transform.position;
     }
 
 }
